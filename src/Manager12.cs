@@ -1,0 +1,178 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Level 12 manager. Finishing it unlocks level 13 and records a grade from 1 (three stars) to 3
+/// (one star).
+/// </summary>
+public class Manager12 : MonoBehaviour
+{
+    public GameObject rectangle;
+    public GameObject finalcamera;
+    public GameObject rcccamera;
+    public GameObject rectangleplace;
+    public GameObject glow;
+    public GameObject panel1;
+    public GameObject[] hello;
+    /// <summary>
+    /// Static, so it persists across loads; Awake clears it.
+    /// </summary>
+    public static float time1 = 0;
+    public static float time2;
+    public Text st;
+    public Text st1;
+    public GameObject healthbar;
+    public Image healthbarimage;
+    public static Manager12 Instance { get; set; }
+    public GameObject arrow;
+    public bool timeron = true;
+    public GameObject rccpanel;
+    public static bool gameoverwithad;
+    public int changescore;
+
+    public Text showscoring;
+
+    private void Awake()
+    {
+        Instance = this;
+        time1 = 0;
+
+    }
+    // Use this for initialization
+    void Start()
+    {
+        healthbarimage.fillAmount = 0;
+        healthbar.SetActive(false);
+        // Undoes the time scale of 0 left by gameover when the level is reloaded.
+        Time.timeScale = 1;
+        st.GetComponent<Text>();
+        finalcamera.SetActive(false);
+        panel1.SetActive(false);
+        hello[0].SetActive(false);
+        hello[1].SetActive(false);
+        hello[2].SetActive(false);
+        rectangleplace.SetActive(true);
+        glow.SetActive(false);
+        panel1.SetActive(false);
+        rcccamera.SetActive(true);
+        rectangle.SetActive(true);
+        arrow.SetActive(true);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (timeron)
+        {
+            time1 += Time.deltaTime;
+            // Rounded to whole seconds for display only.
+            st.text = time1.ToString("0");
+            time2 += Time.deltaTime;
+            st1.text = time1.ToString("0");
+        }
+
+    }
+
+    /// <summary>
+    /// Three stars below 80 s, two from 80 to 90 s, one above 90 s.
+    /// </summary>
+    private void OnTriggerStay(Collider col)
+    {
+        if (col.tag == "Finish" && time1 > 0f && time1 < 80f)
+        {
+            hello[0].SetActive(true);
+            hello[1].SetActive(true);
+            hello[2].SetActive(true);
+            PlayerPrefs.SetInt("3stars", 1);
+            Debug.Log("3 star code is working");
+            PlayerPrefs.SetInt("levelunlock13", 1);
+            PlayerPrefs.SetInt("levelstar3_forlevel12", 1);
+            newgameone();
+            arrow.SetActive(false);
+            // Stopping the timer at the finish keeps the shown time equal to the graded time.
+            timeron = false;
+            gameoverwithad = true;
+            Debug.Log(gameoverwithad);
+            showscoring.text = "" + 200;
+        }
+        else if (col.tag == "Finish" && time1 > 80f && time1 < 90)
+        {
+            Debug.Log(" 2 starsomething is working");
+            hello[0].SetActive(true);
+            hello[1].SetActive(true);
+            PlayerPrefs.SetInt("levelunlock13", 1);
+            PlayerPrefs.SetInt("levelstar3_forlevel12", 2);
+            newgameone();
+            arrow.SetActive(false);
+            timeron = false;
+            gameoverwithad = true;
+            Debug.Log(gameoverwithad);
+            showscoring.text = "" + 100;
+        }
+        else if (col.tag == "Finish" && time1 > 90f)
+        {
+            hello[0].SetActive(true);
+            finalcamera.SetActive(true);
+            newgameone();
+            arrow.SetActive(false);
+            PlayerPrefs.SetInt("levelunlock13", 1);
+            PlayerPrefs.SetInt("levelstar3_forlevel12", 3);
+            timeron = false;
+            gameoverwithad = true;
+            Debug.Log(gameoverwithad);
+            showscoring.text = "" + 70;
+        }
+    }
+
+    /// <summary>
+    /// Awards points once per entry: 200, 100 or 70, by the same bands as OnTriggerStay.
+    /// </summary>
+    private void OnTriggerEnter(Collider abc)
+    {
+        if (abc.tag == "Finish" && time1 > 0f && time1 < 80f)
+        {
+            PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
+        }
+        else if (abc.tag == "Finish" && time1 > 80f && time1 < 90)
+        {
+            PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
+        }
+        else if (abc.tag == "Finish" && time1 > 90f)
+        {
+            PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
+        }
+    }
+
+    public void newgameone()
+    {
+
+        StartCoroutine("gameover");
+
+    }
+    /// <summary>
+    /// Scaled-time waits, so the sequence completes before the time scale reaches 0 below.
+    /// </summary>
+    IEnumerator gameover()
+    {
+
+        yield return new WaitForSeconds(1f);
+        healthbar.SetActive(true);
+        healthbarimage.fillAmount += .01f;
+
+        rectangleplace.SetActive(false);
+
+        glow.SetActive(true);
+        yield return new WaitForSeconds(2);
+        rcccamera.SetActive(false);
+        rectangle.SetActive(true);
+        finalcamera.SetActive(true);
+        rccpanel.SetActive(false);
+        panel1.SetActive(true);
+        Advertisements.Instance.ShowInterstitial();
+        // Freezes play behind the end panel; Start resets this on the next load.
+        Time.timeScale = 0;
+    }
+}

@@ -1,0 +1,166 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Level controller: times the run, grades the finish into one of three bands, saves unlock and
+/// star data, then runs the result sequence and pauses.
+/// </summary>
+public class Manager17 : MonoBehaviour {
+    public GameObject rectangle;
+    public GameObject finalcamera;
+    public GameObject rcccamera;
+    public GameObject rectangleplace;
+    public GameObject glow;
+    public GameObject panel1;
+    public GameObject[] hello;
+    /// <summary>
+    /// Static, so the value outlives a scene reload; Awake sets it back to zero for each new run.
+    /// </summary>
+    public static float time1 = 0;
+    public static float time2;
+    public Text st;
+    public Text st1;
+    public GameObject healthbar;
+
+    public Image healthbarimage;
+    public static Manager17 Instance { get; set; }
+    public GameObject arrow;
+    public GameObject rccpanel;
+
+    public bool timeron = true;
+
+    private void Awake() {
+        Instance = this;
+        // Without this reset a reloaded level would keep counting from the previous run's time.
+        time1 = 0;
+    }
+    // Start is called before the first frame update
+    void Start() {
+        healthbarimage.fillAmount = 0;
+        healthbar.SetActive(false);
+
+        // timeScale persists across scene loads, so a retry after the pause at the end of gameover
+        // would otherwise start frozen.
+        Time.timeScale = 1;
+        st.GetComponent<Text>();
+
+        finalcamera.SetActive(false);
+        panel1.SetActive(false);
+        hello[0].SetActive(false);
+        hello[1].SetActive(false);
+        hello[2].SetActive(false);
+        rectangleplace.SetActive(true);
+        glow.SetActive(false);
+        panel1.SetActive(false);
+        rcccamera.SetActive(true);
+        rectangle.SetActive(true);
+        arrow.SetActive(true);
+    }
+
+    // Update is called once per frame
+    void Update() {
+        if (timeron == true) {
+            time1 += Time.deltaTime;
+            // "0" rounds to a whole second, e.g. 89.6 shows as "90".
+            st.text = time1.ToString("0");
+            time2 += Time.deltaTime;  st1.text = time1.ToString("0"); 
+        }
+    }
+    /// <summary>
+    /// Runs on every physics step while overlapping the finish. Clearing timeron freezes time1, so
+    /// each later call picks the same band again.
+    /// </summary>
+    private void OnTriggerStay(Collider col) {
+        if (col.tag == "Finish" && time1 > 0 && time1 < 90) {
+            hello[0].SetActive(true);
+            hello[1].SetActive(true);
+            hello[2].SetActive(true);
+            PlayerPrefs.SetInt("3stars", 1);
+            Debug.Log("3 star code is working" );
+            PlayerPrefs.SetInt("levelunlock18", 1);
+            // Stored value 1 marks the fastest band; 2 and 3 mark the slower ones.
+            PlayerPrefs.SetInt("levelstar3_forlevel17", 1);
+            newgameone();
+            arrow.SetActive(false);
+            timeron = false;
+            gameoverwithad = true;
+            Debug.Log(gameoverwithad);
+            showscoring.text = "" + 200;
+        } else if (col.tag == "Finish" && time1 > 90 && time1 < 100) {
+           
+            Debug.Log(" 2 starsomething is working");
+            hello[0].SetActive(true);
+            hello[1].SetActive(true);
+            PlayerPrefs.SetInt("levelunlock18", 1);
+            PlayerPrefs.SetInt("levelstar3_forlevel17", 2);
+            newgameone();
+            arrow.SetActive(false);
+            timeron = false;
+            gameoverwithad = true;
+          
+            Debug.Log(gameoverwithad);
+            showscoring.text = "" + 100;
+        }
+        else if (col.tag == "Finish" && time1 > 100) {
+            hello[0].SetActive(true);
+            finalcamera.SetActive(true);
+            newgameone();
+            arrow.SetActive(false);
+            PlayerPrefs.SetInt("levelunlock18", 1);
+            PlayerPrefs.SetInt("levelstar3_forlevel17", 3);
+            timeron = false;
+            gameoverwithad = true;
+            Debug.Log(gameoverwithad);
+            showscoring.text = "" + 70;
+
+        }
+    }
+    public static bool gameoverwithad;
+    public int changescore;
+
+    public Text showscoring;
+
+    /// <summary>
+    /// Runs once per entry into the trigger, so points are added only once even though
+    /// OnTriggerStay repeats. Bands: under 90 s gives 200, 90 to 100 s gives 100, over 100 s gives
+    /// 70.
+    /// </summary>
+    private void OnTriggerEnter(Collider abc) {
+        if (abc.tag == "Finish" && time1 > 0 && time1 < 90) {
+            PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
+        } else if (abc.tag == "Finish" && time1 > 90 && time1 < 100) {
+            PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
+        } else if (abc.tag == "Finish" && time1 > 100) {
+            PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
+        }
+    }
+
+    public void newgameone() {
+        StartCoroutine("gameover");
+    }
+
+    /// <summary>
+    /// The UI is shown 1 s after the finish and the result panel 2 s later. timeScale is set to 0
+    /// only after both waits, because WaitForSeconds uses scaled time and would never finish once
+    /// the game is paused.
+    /// </summary>
+    IEnumerator gameover() {
+        yield return new WaitForSeconds(1f);
+
+        healthbar.SetActive(true);
+        healthbarimage.fillAmount += 0.01f;
+        rectangleplace.SetActive(false);
+        glow.SetActive(true);
+        yield return new WaitForSeconds(2f);
+        rcccamera.SetActive(false);
+        rectangle.SetActive(true);
+        finalcamera.SetActive(true);
+        rccpanel.SetActive(false);
+        panel1.SetActive(true);
+        Advertisements.Instance.ShowInterstitial(null);
+        Time.timeScale = 0f;
+        
+    }
+}
