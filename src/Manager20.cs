@@ -88,7 +88,7 @@ public class Manager20 : MonoBehaviour
     /// </summary>
     void OnTriggerStay(Collider col)
     	{ 
-		// Grades are checked in this order: under 55 s gives three stars, 56 to 66 s two, over 66
+		// Grades are checked in this order: under 55 s gives three stars, 55 to 66 s two, over 66
 		// s one.
 		if (col.tag == "Finish" && time1 > 0 && time1 < 55) {
 			hello [0].SetActive (true);
@@ -106,7 +106,7 @@ public class Manager20 : MonoBehaviour
 			gameoverwithad = true;
 			Debug.Log (gameoverwithad);
 			showscoring.text = "" + 200;
-		} else if (col.tag == "Finish" && time1 > 56 && time1 < 66) {
+		} else if (col.tag == "Finish" && time1 > 55 && time1 < 66) {
 			Debug.Log (" 2 starsomething is working");
 			hello [0].SetActive (true);
 			hello [1].SetActive (true);
@@ -142,7 +142,7 @@ public class Manager20 : MonoBehaviour
 		if (abc.tag == "Finish" && time1 > 0 && time1 < 55) {
 			// GetInt returns 0 when the key is missing, so the first award starts from 0.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);
-		} else if (abc.tag == "Finish" && time1 >56 && time1 < 66) {
+		} else if (abc.tag == "Finish" && time1 >55 && time1 < 66) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 100);
 		} else if (abc.tag == "Finish" && time1 > 66) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 70);

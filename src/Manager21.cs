@@ -81,7 +81,7 @@ if (timeron) {
     /// </summary>
     void OnTriggerStay(Collider col)
     	{ 
-		// Three stars under 10 s, two for 10 to 15 s, one above 20 s.
+		// Three stars under 10 s, two for 10 to 15 s, one above 15 s.
 		if (col.tag == "Finish" && time1 > 0 && time1 < 10) {
 			hello [0].SetActive (true);
 			hello [1].SetActive (true);
@@ -110,7 +110,7 @@ if (timeron) {
 			gameoverwithad = true;
 			Debug.Log (gameoverwithad);
 			showscoring.text = "" + 100;
-		} else if (col.tag == "Finish" && time1 > 20) {
+		} else if (col.tag == "Finish" && time1 > 15) {
 			hello [0].SetActive (true);
 			finalcamera.SetActive (true);
 			newgameone ();
@@ -135,7 +135,7 @@ if (timeron) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);
 		} else if (abc.tag == "Finish" && time1 > 10 && time1 < 15) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 100);
-		} else if (abc.tag == "Finish" && time1 > 20) {
+		} else if (abc.tag == "Finish" && time1 > 15) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 70);
 		}
 
