@@ -1,0 +1,106 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class LevelTests
+{
+    static Type ManagerOf(int level) =>
+        level == 1 ? typeof(Manager) : level == 2 ? typeof(level2manager) : typeof(Manager).Assembly.GetType("Manager" + level);
+
+    /// <summary>
+    /// Each level's time bands, just inside each edge: three stars below the first, two above it,
+    /// one above the second.
+    /// </summary>
+    [Theory]
+    [InlineData(1, 14.75f, 3), InlineData(1, 15.25f, 2), InlineData(1, 20.25f, 1)]
+    [InlineData(2, 24.75f, 3), InlineData(2, 25.25f, 2), InlineData(2, 30.25f, 1)]
+    [InlineData(3, 15.75f, 3), InlineData(3, 16.25f, 2), InlineData(3, 21.25f, 1)]
+    [InlineData(4, 24.75f, 3), InlineData(4, 25.25f, 2), InlineData(4, 30.25f, 1)]
+    [InlineData(5, 18.75f, 3), InlineData(5, 19.25f, 2), InlineData(5, 23.25f, 1)]
+    [InlineData(6, 30.75f, 3), InlineData(6, 31.25f, 2), InlineData(6, 35.25f, 1)]
+    [InlineData(7, 50.75f, 3), InlineData(7, 51.25f, 2), InlineData(7, 55.25f, 1)]
+    [InlineData(8, 41.75f, 3), InlineData(8, 42.25f, 2), InlineData(8, 46.25f, 1)]
+    [InlineData(9, 34.75f, 3), InlineData(9, 35.25f, 2), InlineData(9, 40.25f, 1)]
+    [InlineData(10, 59.75f, 3), InlineData(10, 60.25f, 2), InlineData(10, 67.25f, 1)]
+    [InlineData(11, 59.75f, 3), InlineData(11, 60.25f, 2), InlineData(11, 75.25f, 1)]
+    [InlineData(12, 79.75f, 3), InlineData(12, 80.25f, 2), InlineData(12, 90.25f, 1)]
+    [InlineData(13, 9.75f, 3), InlineData(13, 10.25f, 2), InlineData(13, 15.25f, 1)]
+    [InlineData(14, 97.75f, 3), InlineData(14, 98.25f, 2), InlineData(14, 105.25f, 1)]
+    [InlineData(15, 95.75f, 3), InlineData(15, 96.25f, 2), InlineData(15, 105.25f, 1)]
+    [InlineData(16, 84.75f, 3), InlineData(16, 85.25f, 2), InlineData(16, 95.25f, 1)]
+    [InlineData(17, 89.75f, 3), InlineData(17, 90.25f, 2), InlineData(17, 100.25f, 1)]
+    [InlineData(18, 69.75f, 3), InlineData(18, 70.25f, 2), InlineData(18, 82.25f, 1)]
+    [InlineData(19, 79.75f, 3), InlineData(19, 80.25f, 2), InlineData(19, 90.25f, 1)]
+    [InlineData(20, 54.75f, 3), InlineData(20, 55.5f, 2), InlineData(20, 66.25f, 1)]
+    [InlineData(21, 9.75f, 3), InlineData(21, 10.25f, 2), InlineData(21, 17f, 1)]
+    public void LevelRunGradesTheFinishThenShowsResultsAnAdAndPauses(int level, float seconds, int stars)
+    {
+        Host.Fresh(Host.SceneOf(level));
+        var car = new GameObject("car");
+        var manager = Host.AddScript(car, ManagerOf(level));
+        var finish = Host.Tagged("Finish");
+        int ads = Host.Ads;
+        Host.Run(seconds);
+        Assert.Equal(Math.Round(seconds, MidpointRounding.AwayFromZero).ToString(), Host.Get<Text>(manager, "st").text);
+
+        car.SendMessage("OnTriggerEnter", finish);
+        car.SendMessage("OnTriggerStay", finish);
+        int points = new[] { 0, 70, 100, 200 }[stars];
+        Assert.Equal(stars, Host.Get<GameObject[]>(manager, "hello").Count(star => star.activeSelf));
+        Assert.Equal(points.ToString(), Host.Get<Text>(manager, "showscoring").text);
+        Assert.Equal(points, PlayerPrefs.GetInt("totalscore"));
+        Assert.Equal(4 - stars, PlayerPrefs.GetInt(level == 1 ? "levelstar3" : "levelstar3_forlevel" + level));
+        if (level < 21)
+            Assert.Equal(1, PlayerPrefs.GetInt($"levelunlock{level + 1}"));
+        Assert.False(Host.Get<GameObject>(manager, "panel1").activeSelf);
+
+        Host.Run(4.5f);
+        foreach (var shown in new[] { "healthbar", "finalcamera", "panel1" })
+            Assert.True(Host.Get<GameObject>(manager, shown).activeSelf, shown);
+        Assert.Equal(points, PlayerPrefs.GetInt("totalscore"));
+        // Level 8 also shows one every frame once any level-8 run has finished.
+        if (level == 8)
+            Assert.True(Host.Ads > ads);
+        else
+            Assert.Equal(level == 21 ? ads : ads + 1, Host.Ads);
+        Assert.Equal(level == 21 ? 1f : 0f, Time.timeScale);
+    }
+
+    [Theory]
+    [InlineData(typeof(Manager), 1), InlineData(typeof(level2manager), 2), InlineData(typeof(Manager3), 3)]
+    [InlineData(typeof(Manager4), 4), InlineData(typeof(Manager5), 5), InlineData(typeof(Manager10), 10)]
+    [InlineData(typeof(failpanelscript), 7)]
+    public void PanelButtonsLoadLevelSelectionMainMenuOrTheSameLevelAfresh(Type type, int level)
+    {
+        string scene = Host.SceneOf(level);
+        foreach (var (button, loaded) in new[] { ("changescenee", "levelselection"), ("mainmenuscene", "mainmenu"), ("restartscene", scene) })
+        {
+            Host.Fresh(scene);
+            Host.Run(2);
+            var script = Host.AddScript(new GameObject("panel owner"), type);
+            Host.Run(2);
+            Time.timeScale = 0;
+            Host.Press(script, button);
+            Assert.Equal(loaded, Host.Scene);
+        }
+        if (type == typeof(failpanelscript))
+            return;
+        var again = Host.AddScript(new GameObject("car"), type);
+        Engine.Frame(0);
+        Assert.Equal(0f, Host.Get<float>(again, "time1"));
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void OnlyTheSelectedCarModelIsActive()
+    {
+        Host.Fresh("level01");
+        PlayerPrefs.SetInt("selectedcar", 2);
+        var cars = new GameObject("car").AddComponent<loadselectedcar>();
+        cars.Maincars = Host.Blanks("car model", 4);
+        Engine.Frame(0.25f);
+        Assert.Equal(new[] { false, false, true, false }, cars.Maincars.Select(model => model.activeSelf));
+    }
+}
