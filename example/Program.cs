@@ -43,9 +43,14 @@ car.AddComponent<loadselectedcar>().Maincars = Enumerable.Range(1, 5).Select(n =
 var finish = new GameObject("finish") { tag = "Finish" }.AddComponent<Collider>();
 Run(12);
 car.SendMessage("OnTriggerEnter", finish);
-car.SendMessage("OnTriggerStay", finish);
 Console.WriteLine($"level01: finish reached with the timer at {manager.st.text} s");
-Run(4.1f);
+// The car stays in the finish trigger, and physics sends OnTriggerStay on each step while time runs.
+for (int frame = 0; frame < Math.Round(4.1f / step); frame++)
+{
+    if (Time.timeScale > 0)
+        car.SendMessage("OnTriggerStay", finish);
+    Engine.Frame(step);
+}
 Console.WriteLine($"4.1 s later: stars lit {manager.hello.Count(star => star.activeSelf)}, score text {manager.showscoring.text}, " +
     $"totalscore {PlayerPrefs.GetInt("totalscore")}, levelunlock2 {PlayerPrefs.GetInt("levelunlock2")}, " +
     $"levelstar3 {PlayerPrefs.GetInt("levelstar3")}, results panel up {manager.panel1.activeSelf}, " +

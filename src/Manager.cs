@@ -41,6 +41,7 @@ public class Manager : MonoBehaviour
         Instance = this;
         
         time1 = 0;
+        gameoverwithad = false;
     }
     // Use this for initialization
     void Start()
@@ -87,10 +88,12 @@ public class Manager : MonoBehaviour
 
     /// <summary>
     /// Three stars below 15 s, two from 15 to 20 s, one above 20 s. The stored grade counts
-    /// backwards: 1 means three stars and 3 means one star.
+    /// backwards: 1 means three stars and 3 means one star. Only the first finish counts, since the
+    /// timer runs on until the end sequence; a slower finish keeps a better saved grade.
     /// </summary>
     private void OnTriggerStay(Collider col)
     {
+        if (gameoverwithad) return;
         if (col.tag == "Finish" && time1 > 0f && time1 < 15f)
         {
             hello[0].SetActive(true);
@@ -113,7 +116,7 @@ public class Manager : MonoBehaviour
             hello[0].SetActive(true);
             hello[1].SetActive(true);
             PlayerPrefs.SetInt("levelunlock2", 1);
-            PlayerPrefs.SetInt("levelstar3", 2);
+            if (PlayerPrefs.GetInt("levelstar3", 3) >= 2) PlayerPrefs.SetInt("levelstar3", 2);
             arrow.SetActive(false);
             gameoverwithad = true;
             Debug.Log(gameoverwithad);
@@ -126,7 +129,7 @@ public class Manager : MonoBehaviour
             finalcamera.SetActive(true);
             arrow.SetActive(false);
             PlayerPrefs.SetInt("levelunlock2", 1);
-            PlayerPrefs.SetInt("levelstar3", 3);
+            if (PlayerPrefs.GetInt("levelstar3", 3) >= 3) PlayerPrefs.SetInt("levelstar3", 3);
             newgameone();
             gameoverwithad = true;
             Debug.Log(gameoverwithad);
@@ -140,6 +143,7 @@ public class Manager : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter(Collider abc)
     {
+        if (gameoverwithad) return;
         if (abc.tag == "Finish" && time1 > 0f && time1 < 15f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);

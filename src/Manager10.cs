@@ -81,6 +81,7 @@ public class Manager10 : MonoBehaviour
     /// </summary>
     private void OnTriggerStay(Collider col)
     {
+        if (!timeron) return;
         if (col.tag == "Finish" && time1 > 0f && time1 < 60f)
         {
             hello[0].SetActive(true);
@@ -104,7 +105,7 @@ public class Manager10 : MonoBehaviour
             hello[0].SetActive(true);
             hello[1].SetActive(true);
             PlayerPrefs.SetInt("levelunlock11", 1);
-            PlayerPrefs.SetInt("levelstar3_forlevel10", 2);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel10", 3) >= 2) PlayerPrefs.SetInt("levelstar3_forlevel10", 2);
             newgameone();
             arrow.SetActive(false);
             timeron = false;
@@ -119,7 +120,7 @@ public class Manager10 : MonoBehaviour
             newgameone();
             arrow.SetActive(false);
             PlayerPrefs.SetInt("levelunlock11", 1);
-            PlayerPrefs.SetInt("levelstar3_forlevel10", 3);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel10", 3) >= 3) PlayerPrefs.SetInt("levelstar3_forlevel10", 3);
             timeron = false;
             gameoverwithad = true;
             Debug.Log(gameoverwithad);
@@ -128,10 +129,11 @@ public class Manager10 : MonoBehaviour
     }
 
     /// <summary>
-    /// Points are awarded once per entry here: 200, 100 or 70 by the same bands as OnTriggerStay.
+    /// Points are awarded once per run here: 200, 100 or 70 by the same bands as OnTriggerStay.
     /// </summary>
     private void OnTriggerEnter(Collider abc)
     {
+        if (!timeron) return;
         if (abc.tag == "Finish" && time1 > 0f && time1 < 60f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);

@@ -81,6 +81,7 @@ public class Manager11 : MonoBehaviour
     /// </summary>
     private void OnTriggerStay(Collider col)
     {
+        if (!timeron) return;
         if (col.tag == "Finish" && time1 > 0f && time1 < 60f)
         {
             hello[0].SetActive(true);
@@ -103,7 +104,7 @@ public class Manager11 : MonoBehaviour
             hello[0].SetActive(true);
             hello[1].SetActive(true);
             PlayerPrefs.SetInt("levelunlock12", 1);
-            PlayerPrefs.SetInt("levelstar3_forlevel11", 2);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel11", 3) >= 2) PlayerPrefs.SetInt("levelstar3_forlevel11", 2);
             newgameone();
             arrow.SetActive(false);
             timeron = false;
@@ -118,7 +119,7 @@ public class Manager11 : MonoBehaviour
             newgameone();
             arrow.SetActive(false);
             PlayerPrefs.SetInt("levelunlock12", 1);
-            PlayerPrefs.SetInt("levelstar3_forlevel11", 3);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel11", 3) >= 3) PlayerPrefs.SetInt("levelstar3_forlevel11", 3);
             timeron = false;
             gameoverwithad = true;
             Debug.Log(gameoverwithad);
@@ -127,10 +128,11 @@ public class Manager11 : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds points once per entry using the same bands as OnTriggerStay. Example: 70 s adds 100.
+    /// Adds points once per run using the same bands as OnTriggerStay. Example: 70 s adds 100.
     /// </summary>
     private void OnTriggerEnter(Collider abc)
     {
+        if (!timeron) return;
         if (abc.tag == "Finish" && time1 > 0f && time1 < 60f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);

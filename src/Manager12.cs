@@ -81,6 +81,7 @@ public class Manager12 : MonoBehaviour
     /// </summary>
     private void OnTriggerStay(Collider col)
     {
+        if (!timeron) return;
         if (col.tag == "Finish" && time1 > 0f && time1 < 80f)
         {
             hello[0].SetActive(true);
@@ -104,7 +105,7 @@ public class Manager12 : MonoBehaviour
             hello[0].SetActive(true);
             hello[1].SetActive(true);
             PlayerPrefs.SetInt("levelunlock13", 1);
-            PlayerPrefs.SetInt("levelstar3_forlevel12", 2);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel12", 3) >= 2) PlayerPrefs.SetInt("levelstar3_forlevel12", 2);
             newgameone();
             arrow.SetActive(false);
             timeron = false;
@@ -119,7 +120,7 @@ public class Manager12 : MonoBehaviour
             newgameone();
             arrow.SetActive(false);
             PlayerPrefs.SetInt("levelunlock13", 1);
-            PlayerPrefs.SetInt("levelstar3_forlevel12", 3);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel12", 3) >= 3) PlayerPrefs.SetInt("levelstar3_forlevel12", 3);
             timeron = false;
             gameoverwithad = true;
             Debug.Log(gameoverwithad);
@@ -128,10 +129,11 @@ public class Manager12 : MonoBehaviour
     }
 
     /// <summary>
-    /// Awards points once per entry: 200, 100 or 70, by the same bands as OnTriggerStay.
+    /// Awards points once per run: 200, 100 or 70, by the same bands as OnTriggerStay.
     /// </summary>
     private void OnTriggerEnter(Collider abc)
     {
+        if (!timeron) return;
         if (abc.tag == "Finish" && time1 > 0f && time1 < 80f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);

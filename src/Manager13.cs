@@ -81,6 +81,7 @@ public class Manager13 : MonoBehaviour
     /// </summary>
     private void OnTriggerStay(Collider col)
     {
+        if (!timeron) return;
         if (col.tag == "Finish" && time1 > 0f && time1 < 10f)
         {
             hello[0].SetActive(true);
@@ -103,7 +104,7 @@ public class Manager13 : MonoBehaviour
             hello[0].SetActive(true);
             hello[1].SetActive(true);
             PlayerPrefs.SetInt("levelunlock14", 1);
-            PlayerPrefs.SetInt("levelstar3_forlevel13", 2);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel13", 3) >= 2) PlayerPrefs.SetInt("levelstar3_forlevel13", 2);
             newgameone();
             arrow.SetActive(false);
             timeron = false;
@@ -118,7 +119,7 @@ public class Manager13 : MonoBehaviour
             newgameone();
             arrow.SetActive(false);
             PlayerPrefs.SetInt("levelunlock14", 1);
-            PlayerPrefs.SetInt("levelstar3_forlevel13", 3);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel13", 3) >= 3) PlayerPrefs.SetInt("levelstar3_forlevel13", 3);
             timeron = false;
             gameoverwithad = true;
             Debug.Log(gameoverwithad);
@@ -127,10 +128,11 @@ public class Manager13 : MonoBehaviour
     }
 
     /// <summary>
-    /// Awards points once per entry: 200, 100 or 70, using the same bands as OnTriggerStay.
+    /// Awards points once per run: 200, 100 or 70, using the same bands as OnTriggerStay.
     /// </summary>
     private void OnTriggerEnter(Collider abc)
     {
+        if (!timeron) return;
         if (abc.tag == "Finish" && time1 > 0f && time1 < 10f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);

@@ -69,10 +69,11 @@ public class Manager19 : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Runs on every physics step while overlapping the finish. Clearing timeron freezes time1, so
-    /// each later call picks the same band again.
+    /// Runs on every physics step while overlapping the finish. The first call clears timeron, so
+    /// each later call returns at once.
     /// </summary>
     private void OnTriggerStay(Collider col) {
+        if (!timeron) return;
         if (col.tag == "Finish" && time1 > 0 && time1 < 80) {
             hello[0].SetActive(true);
             hello[1].SetActive(true);
@@ -94,7 +95,7 @@ public class Manager19 : MonoBehaviour {
             hello[0].SetActive(true);
             hello[1].SetActive(true);
             PlayerPrefs.SetInt("levelunlock20", 1);
-            PlayerPrefs.SetInt("levelstar3_forlevel19", 2);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel19", 3) >= 2) PlayerPrefs.SetInt("levelstar3_forlevel19", 2);
             newgameone();
             arrow.SetActive(false);
             timeron = false;
@@ -109,7 +110,7 @@ public class Manager19 : MonoBehaviour {
             newgameone();
             arrow.SetActive(false);
             PlayerPrefs.SetInt("levelunlock20", 1);
-            PlayerPrefs.SetInt("levelstar3_forlevel19", 3);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel19", 3) >= 3) PlayerPrefs.SetInt("levelstar3_forlevel19", 3);
             timeron = false;
             gameoverwithad = true;
             Debug.Log(gameoverwithad);
@@ -128,6 +129,7 @@ public class Manager19 : MonoBehaviour {
     /// 70.
     /// </summary>
     private void OnTriggerEnter(Collider abc) {
+        if (!timeron) return;
         if (abc.tag == "Finish" && time1 > 0 && time1 < 80) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
         } else if (abc.tag == "Finish" && time1 > 80 && time1 < 90) {

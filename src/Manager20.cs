@@ -83,11 +83,12 @@ public class Manager20 : MonoBehaviour
     }
    
     /// <summary>
-    /// Runs every physics step while the car overlaps the finish; timeron is cleared here, so time1
-    /// stays frozen and the same branch is taken each step.
+    /// Runs every physics step while the car overlaps the finish; timeron is cleared here, so the
+    /// later steps return at once.
     /// </summary>
     void OnTriggerStay(Collider col)
     	{ 
+		if (!timeron) return;
 		// Grades are checked in this order: under 55 s gives three stars, 55 to 66 s two, over 66
 		// s one.
 		if (col.tag == "Finish" && time1 > 0 && time1 < 55) {
@@ -111,7 +112,7 @@ public class Manager20 : MonoBehaviour
 			hello [0].SetActive (true);
 			hello [1].SetActive (true);
 			PlayerPrefs.SetInt ("levelunlock21", 1);
-			PlayerPrefs.SetInt ("levelstar3_forlevel20", 2);
+			if (PlayerPrefs.GetInt ("levelstar3_forlevel20", 3) >= 2) PlayerPrefs.SetInt ("levelstar3_forlevel20", 2);
 			newgameone ();
 			arrow.SetActive (false);
 			timeron = false;
@@ -124,7 +125,7 @@ public class Manager20 : MonoBehaviour
 			newgameone ();
 			arrow.SetActive (false);
 			PlayerPrefs.SetInt ("levelunlock21", 1);
-			PlayerPrefs.SetInt ("levelstar3_forlevel20", 3);
+			if (PlayerPrefs.GetInt ("levelstar3_forlevel20", 3) >= 3) PlayerPrefs.SetInt ("levelstar3_forlevel20", 3);
 			timeron = false;
 			gameoverwithad = true;
 			Debug.Log (gameoverwithad);
@@ -139,6 +140,7 @@ public class Manager20 : MonoBehaviour
 	/// </summary>
 	void OnTriggerEnter(Collider abc)
 	{
+		if (!timeron) return;
 		if (abc.tag == "Finish" && time1 > 0 && time1 < 55) {
 			// GetInt returns 0 when the key is missing, so the first award starts from 0.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);

@@ -76,11 +76,12 @@ if (timeron) {
     }
    
     /// <summary>
-    /// Called on every physics step of overlap; after the first call timeron is false, so time1 no
-    /// longer changes and the branch repeats with the same value.
+    /// Called on every physics step of overlap; after the first call timeron is false, so the later
+    /// calls return at once.
     /// </summary>
     void OnTriggerStay(Collider col)
     	{ 
+		if (!timeron) return;
 		// Three stars under 10 s, two for 10 to 15 s, one above 15 s.
 		if (col.tag == "Finish" && time1 > 0 && time1 < 10) {
 			hello [0].SetActive (true);
@@ -103,7 +104,7 @@ if (timeron) {
 			hello [0].SetActive (true);
 			hello [1].SetActive (true);
 			PlayerPrefs.SetInt ("levelunlock6", 1);
-			PlayerPrefs.SetInt ("levelstar3_forlevel21", 2);
+			if (PlayerPrefs.GetInt ("levelstar3_forlevel21", 3) >= 2) PlayerPrefs.SetInt ("levelstar3_forlevel21", 2);
 			newgameone ();
 			arrow.SetActive (false);
 			timeron = false;
@@ -116,7 +117,7 @@ if (timeron) {
 			newgameone ();
 			arrow.SetActive (false);
 			PlayerPrefs.SetInt ("levelunlock6", 1);
-			PlayerPrefs.SetInt ("levelstar3_forlevel21", 3);
+			if (PlayerPrefs.GetInt ("levelstar3_forlevel21", 3) >= 3) PlayerPrefs.SetInt ("levelstar3_forlevel21", 3);
 			timeron = false;
 			gameoverwithad = true;
 			Debug.Log (gameoverwithad);
@@ -126,10 +127,11 @@ if (timeron) {
 	public int changescore;
 	public Text showscoring;
 	/// <summary>
-	/// Fires once per entry, unlike OnTriggerStay, so the total grows by one award per crossing.
+	/// Fires once per entry, unlike OnTriggerStay, so the total grows by one award per run.
 	/// </summary>
 	void OnTriggerEnter(Collider abc)
 	{
+		if (!timeron) return;
 		if (abc.tag == "Finish" && time1 > 0 && time1 < 10) {
 			// A missing totalscore reads as 0, so the first award becomes the total.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);

@@ -79,11 +79,12 @@ public class Manager3 : MonoBehaviour
     }
    
     /// <summary>
-    /// Repeats every physics step while touching the finish; time1 is frozen after the first call,
-    /// so the grade does not change between calls.
+    /// Repeats every physics step while touching the finish; timeron is cleared at the first call,
+    /// so the later calls return at once.
     /// </summary>
     void OnTriggerStay(Collider col)
     	{ 
+		if (!timeron) return;
 		// Under 16 s gives three stars, 16 to 21 s two, over 21 s one.
 		if (col.tag == "Finish" && time1 > 0 && time1 < 16) {
 			hello [0].SetActive (true);
@@ -106,7 +107,7 @@ public class Manager3 : MonoBehaviour
 			hello [0].SetActive (true);
 			hello [1].SetActive (true);
 			PlayerPrefs.SetInt ("levelunlock4", 1);
-			PlayerPrefs.SetInt ("levelstar3_forlevel3", 2);
+			if (PlayerPrefs.GetInt ("levelstar3_forlevel3", 3) >= 2) PlayerPrefs.SetInt ("levelstar3_forlevel3", 2);
 			newgameone ();
 			arrow.SetActive (false);
 			timeron = false;
@@ -119,7 +120,7 @@ public class Manager3 : MonoBehaviour
 			newgameone ();
 			arrow.SetActive (false);
 			PlayerPrefs.SetInt ("levelunlock4", 1);
-			PlayerPrefs.SetInt ("levelstar3_forlevel3", 3);
+			if (PlayerPrefs.GetInt ("levelstar3_forlevel3", 3) >= 3) PlayerPrefs.SetInt ("levelstar3_forlevel3", 3);
 			timeron = false;
 			gameoverwithad = true;
 			Debug.Log (gameoverwithad);
@@ -133,6 +134,7 @@ public class Manager3 : MonoBehaviour
 	/// </summary>
 	void OnTriggerEnter(Collider abc)
 	{
+		if (!timeron) return;
 		if (abc.tag == "Finish" && time1 > 0 && time1 < 16) {
 			// GetInt yields 0 for a missing key, so the first award starts the total.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);

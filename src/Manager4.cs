@@ -79,11 +79,12 @@ public class Manager4 : MonoBehaviour
     }
    
     /// <summary>
-    /// Repeats every physics step during overlap; timeron is cleared, so time1 and the grade stay
-    /// the same on later calls.
+    /// Repeats every physics step during overlap; timeron is cleared at the first call, so later
+    /// calls return at once.
     /// </summary>
     void OnTriggerStay(Collider col)
     	{ 
+		if (!timeron) return;
 		// Under 25 s gives three stars, 25 to 30 s two, over 30 s one.
 		if (col.tag == "Finish" && time1 > 0 && time1 < 25) {
 			hello [0].SetActive (true);
@@ -106,7 +107,7 @@ public class Manager4 : MonoBehaviour
 			hello [0].SetActive (true);
 			hello [1].SetActive (true);
 			PlayerPrefs.SetInt ("levelunlock5", 1);
-			PlayerPrefs.SetInt ("levelstar3_forlevel4", 2);
+			if (PlayerPrefs.GetInt ("levelstar3_forlevel4", 3) >= 2) PlayerPrefs.SetInt ("levelstar3_forlevel4", 2);
 			newgameone ();
 			arrow.SetActive (false);
 			timeron = false;
@@ -119,7 +120,7 @@ public class Manager4 : MonoBehaviour
 			newgameone ();
 			arrow.SetActive (false);
 			PlayerPrefs.SetInt ("levelunlock5", 1);
-			PlayerPrefs.SetInt ("levelstar3_forlevel4", 3);
+			if (PlayerPrefs.GetInt ("levelstar3_forlevel4", 3) >= 3) PlayerPrefs.SetInt ("levelstar3_forlevel4", 3);
 			timeron = false;
 			gameoverwithad = true;
 			Debug.Log (gameoverwithad);
@@ -133,6 +134,7 @@ public class Manager4 : MonoBehaviour
 	/// </summary>
 	void OnTriggerEnter(Collider abc)
 	{
+		if (!timeron) return;
 		if (abc.tag == "Finish" && time1 > 0 && time1 < 25) {
 			// A missing totalscore reads as 0.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);

@@ -78,11 +78,12 @@ public class Manager5 : MonoBehaviour
     }
    
     /// <summary>
-    /// Runs on every physics step while touching the finish; time1 stops after the first call, so
-    /// the same branch runs each time.
+    /// Runs on every physics step while touching the finish; timeron is cleared at the first call,
+    /// so the later calls return at once.
     /// </summary>
     void OnTriggerStay(Collider col)
     	{ 
+		if (!timeron) return;
 		// Under 19 s gives three stars, 19 to 23 s two, over 23 s one.
 		if (col.tag == "Finish" && time1 > 0 && time1 < 19) {
 			hello [0].SetActive (true);
@@ -105,7 +106,7 @@ public class Manager5 : MonoBehaviour
 			hello [0].SetActive (true);
 			hello [1].SetActive (true);
 			PlayerPrefs.SetInt ("levelunlock6", 1);
-			PlayerPrefs.SetInt ("levelstar3_forlevel5", 2);
+			if (PlayerPrefs.GetInt ("levelstar3_forlevel5", 3) >= 2) PlayerPrefs.SetInt ("levelstar3_forlevel5", 2);
 			newgameone ();
 			arrow.SetActive (false);
 			timeron = false;
@@ -118,7 +119,7 @@ public class Manager5 : MonoBehaviour
 			newgameone ();
 			arrow.SetActive (false);
 			PlayerPrefs.SetInt ("levelunlock6", 1);
-			PlayerPrefs.SetInt ("levelstar3_forlevel5", 3);
+			if (PlayerPrefs.GetInt ("levelstar3_forlevel5", 3) >= 3) PlayerPrefs.SetInt ("levelstar3_forlevel5", 3);
 			timeron = false;
 			gameoverwithad = true;
 			Debug.Log (gameoverwithad);
@@ -128,10 +129,11 @@ public class Manager5 : MonoBehaviour
 	public int changescore;
 	public Text showscoring;
 	/// <summary>
-	/// Fires once per entry, so only one award is added per crossing.
+	/// Fires once per entry, so only one award is added per run.
 	/// </summary>
 	void OnTriggerEnter(Collider abc)
 	{
+		if (!timeron) return;
 		if (abc.tag == "Finish" && time1 > 0 && time1 < 19) {
 			// GetInt gives 0 when the key is absent.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);

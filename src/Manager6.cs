@@ -82,6 +82,7 @@ public class Manager6 : MonoBehaviour
 
     void OnTriggerStay(Collider col)
     {
+        if (!timeron) return;
         // Under 31 s gives three stars and 200 points, 31 to 35 s two stars and 100, over 35 s one
         // star and 70.
         if (col.tag == "Finish" && time1 > 0f)
@@ -113,7 +114,7 @@ public class Manager6 : MonoBehaviour
                 hello[0].SetActive(true);
                 hello[1].SetActive(true);
                 PlayerPrefs.SetInt("levelunlock7", 1);
-                PlayerPrefs.SetInt("levelstar3_forlevel6", 2);
+                if (PlayerPrefs.GetInt("levelstar3_forlevel6", 3) >= 2) PlayerPrefs.SetInt("levelstar3_forlevel6", 2);
                 newgameone();
                 arrow.SetActive(false);
                 timeron = false;
@@ -129,7 +130,7 @@ public class Manager6 : MonoBehaviour
                 newgameone();
                 arrow.SetActive(false);
                 PlayerPrefs.SetInt("levelunlock7", 1);
-                PlayerPrefs.SetInt("levelstar3_forlevel6", 3);
+                if (PlayerPrefs.GetInt("levelstar3_forlevel6", 3) >= 3) PlayerPrefs.SetInt("levelstar3_forlevel6", 3);
                 timeron = false;
                 gameoverwithad = true;
                 Debug.Log(gameoverwithad);
@@ -140,7 +141,8 @@ public class Manager6 : MonoBehaviour
     }
     private void OnTriggerEnter(Collider abc)
     {
-        // Points are added here, once per entry, with the same thresholds as OnTriggerStay.
+        if (!timeron) return;
+        // Points are added here, once per run, with the same thresholds as OnTriggerStay.
         if (abc.tag == "Finish" && time1 > 0f)
         {
             if (time1 < 31f)

@@ -80,6 +80,7 @@ public class Manager7 : MonoBehaviour
 
     void OnTriggerStay(Collider col)
     {
+        if (!timeron) return;
         // Under 51 s gives three stars and 200 points, 51 to 55 s two stars and 100, over 55 s one
         // star and 70.
         if (col.tag == "Finish" && time1 > 0f)
@@ -111,7 +112,7 @@ public class Manager7 : MonoBehaviour
                 hello[0].SetActive(true);
                 hello[1].SetActive(true);
                 PlayerPrefs.SetInt("levelunlock8", 1);
-                PlayerPrefs.SetInt("levelstar3_forlevel7", 2);
+                if (PlayerPrefs.GetInt("levelstar3_forlevel7", 3) >= 2) PlayerPrefs.SetInt("levelstar3_forlevel7", 2);
                 newgameone();
                 arrow.SetActive(false);
                 timeron = false;
@@ -127,7 +128,7 @@ public class Manager7 : MonoBehaviour
                 newgameone();
                 arrow.SetActive(false);
                 PlayerPrefs.SetInt("levelunlock8", 1);
-                PlayerPrefs.SetInt("levelstar3_forlevel7", 3);
+                if (PlayerPrefs.GetInt("levelstar3_forlevel7", 3) >= 3) PlayerPrefs.SetInt("levelstar3_forlevel7", 3);
                 timeron = false;
                 gameoverwithad = true;
                 Debug.Log(gameoverwithad);
@@ -138,7 +139,8 @@ public class Manager7 : MonoBehaviour
     }
     private void OnTriggerEnter(Collider abc)
     {
-        // Points are added here, once per entry, with the same thresholds as OnTriggerStay.
+        if (!timeron) return;
+        // Points are added here, once per run, with the same thresholds as OnTriggerStay.
         if (abc.tag == "Finish" && time1 > 0f)
         {
             if (time1 < 51f)

@@ -74,11 +74,12 @@ public class Manager8 : MonoBehaviour
             st1.text = time1.ToString("0");
 
         }
-        // The flag is static and set by the finish trigger; from then on this calls
-        // ShowInterstitial every frame.
+        // The flag is static and set by the finish trigger; this shows one interstitial and clears
+        // it.
         if (gameoverwithad ==true)
          {
          Advertisements.Instance.ShowInterstitial();
+         gameoverwithad = false;
          Debug.Log("RUN AD DONE");
          }
 
@@ -86,6 +87,7 @@ public class Manager8 : MonoBehaviour
 
     void OnTriggerStay(Collider col)
     {
+        if (!timeron) return;
         // Under 42 s gives three stars and 200 points, 42 to 46 s two stars and 100, over 46 s one
         // star and 70.
         if (col.tag == "Finish" && time1 > 0f)
@@ -117,7 +119,7 @@ public class Manager8 : MonoBehaviour
                 hello[0].SetActive(true);
                 hello[1].SetActive(true);
                 PlayerPrefs.SetInt("levelunlock9", 1);
-                PlayerPrefs.SetInt("levelstar3_forlevel8", 2);
+                if (PlayerPrefs.GetInt("levelstar3_forlevel8", 3) >= 2) PlayerPrefs.SetInt("levelstar3_forlevel8", 2);
                 newgameone();
                 arrow.SetActive(false);
                 timeron = false;
@@ -133,7 +135,7 @@ public class Manager8 : MonoBehaviour
                 newgameone();
                 arrow.SetActive(false);
                 PlayerPrefs.SetInt("levelunlock9", 1);
-                PlayerPrefs.SetInt("levelstar3_forlevel8", 3);
+                if (PlayerPrefs.GetInt("levelstar3_forlevel8", 3) >= 3) PlayerPrefs.SetInt("levelstar3_forlevel8", 3);
                 timeron = false;
                 gameoverwithad = true;
                 Debug.Log(gameoverwithad);
@@ -144,7 +146,8 @@ public class Manager8 : MonoBehaviour
     }
     private void OnTriggerEnter(Collider abc)
     {
-        // Points are added here, once per entry, with the same thresholds as OnTriggerStay.
+        if (!timeron) return;
+        // Points are added here, once per run, with the same thresholds as OnTriggerStay.
         if (abc.tag == "Finish" && time1 > 0f)
         {
             if (time1 < 42f)

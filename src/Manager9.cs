@@ -82,6 +82,7 @@ public class Manager9 : MonoBehaviour
 
     void OnTriggerStay(Collider col)
     {
+        if (!timeron) return;
         // Under 35 s gives three stars and 200 points, 35 to 40 s two stars and 100, over 40 s one
         // star and 70.
         if (col.tag == "Finish" && time1 > 0f)
@@ -113,7 +114,7 @@ public class Manager9 : MonoBehaviour
                 hello[0].SetActive(true);
                 hello[1].SetActive(true);
                 PlayerPrefs.SetInt("levelunlock10", 1);
-                PlayerPrefs.SetInt("levelstar3_forlevel9", 2);
+                if (PlayerPrefs.GetInt("levelstar3_forlevel9", 3) >= 2) PlayerPrefs.SetInt("levelstar3_forlevel9", 2);
                 newgameone();
                 arrow.SetActive(false);
                 timeron = false;
@@ -129,7 +130,7 @@ public class Manager9 : MonoBehaviour
                 newgameone();
                 arrow.SetActive(false);
                 PlayerPrefs.SetInt("levelunlock10", 1);
-                PlayerPrefs.SetInt("levelstar3_forlevel9", 3);
+                if (PlayerPrefs.GetInt("levelstar3_forlevel9", 3) >= 3) PlayerPrefs.SetInt("levelstar3_forlevel9", 3);
                 timeron = false;
                 gameoverwithad = true;
                 Debug.Log(gameoverwithad);
@@ -140,7 +141,8 @@ public class Manager9 : MonoBehaviour
     }
     private void OnTriggerEnter(Collider abc)
     {
-        // Points are added here, once per entry, with the same thresholds as OnTriggerStay.
+        if (!timeron) return;
+        // Points are added here, once per run, with the same thresholds as OnTriggerStay.
         if (abc.tag == "Finish" && time1 > 0f)
         {
             if (time1 < 35f)

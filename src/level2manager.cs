@@ -87,13 +87,14 @@ public class level2manager : MonoBehaviour
 
     }
     /// <summary>
-    /// Runs on every physics step while the collider stays inside the trigger, so the unlock and
-    /// rating writes repeat with the same values. The star bands on time1 are: up to 25 seconds
+    /// Runs on every physics step while the collider stays inside the trigger; the first call clears
+    /// timeron, so the later ones return at once. The star bands on time1 are: up to 25 seconds
     /// gives three stars and 200 points, 25 to 30 seconds gives two stars and 100 points, and over
     /// 30 seconds gives one star and 70 points.
     /// </summary>
     void OnTriggerStay(Collider col)
     {
+        if (!timeron) return;
         if (col.tag == "Finish" && time1 > 0 && time1 < 25)
         {
             hello[0].SetActive(true);
@@ -119,7 +120,7 @@ public class level2manager : MonoBehaviour
             hello[1].SetActive(true);
             PlayerPrefs.SetInt("levelunlock3", 1);
             // Rating code 2 means two stars in the menu.
-            PlayerPrefs.SetInt("levelstar3_forlevel2", 2);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel2", 3) >= 2) PlayerPrefs.SetInt("levelstar3_forlevel2", 2);
             newgameone();
             arrow.SetActive(false);
             timeron = false;
@@ -136,7 +137,7 @@ public class level2manager : MonoBehaviour
 
             PlayerPrefs.SetInt("levelunlock3", 1);
             // Rating code 3 means one star in the menu.
-            PlayerPrefs.SetInt("levelstar3_forlevel2", 3);
+            if (PlayerPrefs.GetInt("levelstar3_forlevel2", 3) >= 3) PlayerPrefs.SetInt("levelstar3_forlevel2", 3);
 
             timeron = false;
             gameoverwithad = true;
@@ -147,11 +148,12 @@ public class level2manager : MonoBehaviour
     }
     /// <summary>
     /// Score is added here and not in OnTriggerStay. Enter fires once per entry into the trigger,
-    /// so the running total grows once per entry instead of once per physics step. The time bands
+    /// so the running total grows once per run instead of once per physics step. The time bands
     /// match the star bands in OnTriggerStay.
     /// </summary>
     void OnTriggerEnter(Collider abc)
     {
+        if (!timeron) return;
 
         if (abc.tag == "Finish" && time1 > 0 && time1 < 25)
         {

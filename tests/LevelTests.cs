@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -37,6 +38,7 @@ public class LevelTests
     [InlineData(21, 9.75f, 3), InlineData(21, 10.25f, 2), InlineData(21, 17f, 1)]
     public void LevelRunGradesTheFinishThenShowsResultsAnAdAndPauses(int level, float seconds, int stars)
     {
+        string grade = level == 1 ? "levelstar3" : "levelstar3_forlevel" + level;
         Host.Fresh(Host.SceneOf(level));
         var car = new GameObject("car");
         var manager = Host.AddScript(car, ManagerOf(level));
@@ -51,21 +53,42 @@ public class LevelTests
         Assert.Equal(stars, Host.Get<GameObject[]>(manager, "hello").Count(star => star.activeSelf));
         Assert.Equal(points.ToString(), Host.Get<Text>(manager, "showscoring").text);
         Assert.Equal(points, PlayerPrefs.GetInt("totalscore"));
-        Assert.Equal(4 - stars, PlayerPrefs.GetInt(level == 1 ? "levelstar3" : "levelstar3_forlevel" + level));
+        Assert.Equal(4 - stars, PlayerPrefs.GetInt(grade));
         if (level < 21)
             Assert.Equal(1, PlayerPrefs.GetInt($"levelunlock{level + 1}"));
         Assert.False(Host.Get<GameObject>(manager, "panel1").activeSelf);
 
-        Host.Run(4.5f);
+        // The car stays in the trigger, and physics sends OnTriggerStay on each step while time runs.
+        for (int frame = 0; frame < 18; frame++)
+        {
+            if (Time.timeScale > 0)
+                car.SendMessage("OnTriggerStay", finish);
+            Engine.Frame(0.25f);
+        }
         foreach (var shown in new[] { "healthbar", "finalcamera", "panel1" })
             Assert.True(Host.Get<GameObject>(manager, shown).activeSelf, shown);
+        Assert.Equal(0.01f, Host.Get<Image>(manager, "healthbarimage").fillAmount);
+        Assert.Equal(points.ToString(), Host.Get<Text>(manager, "showscoring").text);
         Assert.Equal(points, PlayerPrefs.GetInt("totalscore"));
-        // Level 8 also shows one every frame once any level-8 run has finished.
-        if (level == 8)
-            Assert.True(Host.Ads > ads);
-        else
-            Assert.Equal(level == 21 ? ads : ads + 1, Host.Ads);
+        Assert.Equal(4 - stars, PlayerPrefs.GetInt(grade));
+        // Level 8 also shows one on the frame after the finish.
+        ads += level == 21 ? 0 : level == 8 ? 2 : 1;
+        Assert.Equal(ads, Host.Ads);
         Assert.Equal(level == 21 ? 1f : 0f, Time.timeScale);
+
+        // A replay of a level already graded three stars keeps them, and shows no ad before the finish.
+        PlayerPrefs.SetInt(grade, 1);
+        SceneManager.LoadScene(Host.SceneOf(level));
+        Time.timeScale = 1;
+        car = new GameObject("car");
+        Host.AddScript(car, ManagerOf(level));
+        finish = Host.Tagged("Finish");
+        Host.Run(seconds);
+        Assert.Equal(ads, Host.Ads);
+        car.SendMessage("OnTriggerEnter", finish);
+        car.SendMessage("OnTriggerStay", finish);
+        Host.Run(4.5f);
+        Assert.Equal(1, PlayerPrefs.GetInt(grade));
     }
 
     [Theory]
