@@ -39,12 +39,19 @@ public class LevelTests
     public void LevelRunGradesTheFinishThenShowsResultsAnAdAndPauses(int level, float seconds, int stars)
     {
         string grade = level == 1 ? "levelstar3" : "levelstar3_forlevel" + level;
+        // A scene with the car, its level manager and the finish, driven for the row's time.
+        (GameObject, MonoBehaviour, Collider) Drive()
+        {
+            var driven = new GameObject("car");
+            var script = Host.AddScript(driven, ManagerOf(level));
+            var line = Host.Tagged("Finish");
+            Host.Run(seconds);
+            return (driven, script, line);
+        }
+
         Host.Fresh(Host.SceneOf(level));
-        var car = new GameObject("car");
-        var manager = Host.AddScript(car, ManagerOf(level));
-        var finish = Host.Tagged("Finish");
         int ads = Host.Ads;
-        Host.Run(seconds);
+        var (car, manager, finish) = Drive();
         Assert.Equal(Math.Round(seconds, MidpointRounding.AwayFromZero).ToString(), Host.Get<Text>(manager, "st").text);
 
         car.SendMessage("OnTriggerEnter", finish);
@@ -80,10 +87,7 @@ public class LevelTests
         PlayerPrefs.SetInt(grade, 1);
         SceneManager.LoadScene(Host.SceneOf(level));
         Time.timeScale = 1;
-        car = new GameObject("car");
-        Host.AddScript(car, ManagerOf(level));
-        finish = Host.Tagged("Finish");
-        Host.Run(seconds);
+        (car, _, finish) = Drive();
         Assert.Equal(ads, Host.Ads);
         car.SendMessage("OnTriggerEnter", finish);
         car.SendMessage("OnTriggerStay", finish);
