@@ -80,9 +80,9 @@ public class level2manager : MonoBehaviour
             time1 += Time.deltaTime;
             // The "0" format shows whole seconds, rounded. For example, 24.6 displays as 25 even
             // though it still falls in the three-star band.
-            st.text = ("" + time1.ToString("0"));
+            st.text = time1.ToString("0");
             time2 += Time.deltaTime;
-            st1.text = ("" + time1.ToString("0"));
+            st1.text = time1.ToString("0");
         }
 
     }
@@ -200,8 +200,8 @@ public class level2manager : MonoBehaviour
 
 
         Debug.Log("JUST RUNNN one");
-        // The default UnityAction passed here is null, so no completion callback is registered.
-        Advertisements.Instance.ShowInterstitial(default(UnityEngine.Events.UnityAction));
+        // No completion callback is registered.
+        Advertisements.Instance.ShowInterstitial(null);
         // Freezing time is the last step because any scaled wait after it would never complete.
         // The restart and level-select paths rely on Start resetting timeScale to 1.
         Time.timeScale= 0;
