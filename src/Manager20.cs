@@ -55,7 +55,7 @@ public class Manager20 : MonoBehaviour
 		// gameover leaves timeScale at 0, and that value persists across scene loads, so it is
 		// restored before the run starts.
 		Time.timeScale = 1;
-		var textValue = st.GetComponent<Text>();
+		st.GetComponent<Text>();
     	finalcamera.SetActive(false);
     	panel1.SetActive(false);
     	hello[0].SetActive(false);

@@ -48,7 +48,7 @@ public class Manager21 : MonoBehaviour
 		// Undoes a timeScale of 0 left by another level's results screen, since it persists across
 		// scenes.
 		Time.timeScale = 1;
-		var textValue = st.GetComponent<Text>();
+		st.GetComponent<Text>();
     	finalcamera.SetActive(false);
     	panel1.SetActive(false);
     	hello[0].SetActive(false);

@@ -51,7 +51,7 @@ public class Manager3 : MonoBehaviour
     	healthbar.SetActive(false);
 		// The previous results screen set timeScale to 0, which carries into a reloaded scene.
 		Time.timeScale = 1;
-		var textValue = st.GetComponent<Text>();
+		st.GetComponent<Text>();
     	finalcamera.SetActive(false);
     	panel1.SetActive(false);
     	hello[0].SetActive(false);

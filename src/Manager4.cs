@@ -50,7 +50,7 @@ public class Manager4 : MonoBehaviour
     	healthbar.SetActive(false);
 		// Restores normal speed, since gameover left timeScale at 0 and it persists across scenes.
 		Time.timeScale = 1;
-		var textValue = st.GetComponent<Text>();
+		st.GetComponent<Text>();
     	finalcamera.SetActive(false);
     	panel1.SetActive(false);
     	hello[0].SetActive(false);

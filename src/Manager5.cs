@@ -50,7 +50,7 @@ public class Manager5 : MonoBehaviour
     	healthbar.SetActive(false);
 		// timeScale of 0 from a previous results screen carries over, so it is set back to 1 here.
 		Time.timeScale = 1;
-		var textValue = st.GetComponent<Text>();
+		st.GetComponent<Text>();
     	finalcamera.SetActive(false);
     	panel1.SetActive(false);
     	hello[0].SetActive(false);
