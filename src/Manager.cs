@@ -141,18 +141,18 @@ public class Manager : MonoBehaviour
     /// Score is added here rather than in OnTriggerStay because Enter fires once per entry.
     /// Example: a 12 s finish adds 200 to totalscore.
     /// </summary>
-    private void OnTriggerEnter(Collider abc)
+    private void OnTriggerEnter(Collider other)
     {
         if (gameoverwithad) return;
-        if (abc.tag == "Finish" && time1 > 0f && time1 < 15f)
+        if (other.tag == "Finish" && time1 > 0f && time1 < 15f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
         }
-        else if (abc.tag == "Finish" && time1 > 15f && time1 < 20)
+        else if (other.tag == "Finish" && time1 > 15f && time1 < 20)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
         }
-        else if (abc.tag == "Finish" && time1 > 20f)
+        else if (other.tag == "Finish" && time1 > 20f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
         }

@@ -131,18 +131,18 @@ public class Manager10 : MonoBehaviour
     /// <summary>
     /// Points are awarded once per run here: 200, 100 or 70 by the same bands as OnTriggerStay.
     /// </summary>
-    private void OnTriggerEnter(Collider abc)
+    private void OnTriggerEnter(Collider other)
     {
         if (!timeron) return;
-        if (abc.tag == "Finish" && time1 > 0f && time1 < 60f)
+        if (other.tag == "Finish" && time1 > 0f && time1 < 60f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
         }
-        else if (abc.tag == "Finish" && time1 > 60f && time1 < 67)
+        else if (other.tag == "Finish" && time1 > 60f && time1 < 67)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
         }
-        else if (abc.tag == "Finish" && time1 > 67f)
+        else if (other.tag == "Finish" && time1 > 67f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
         }

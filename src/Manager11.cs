@@ -130,18 +130,18 @@ public class Manager11 : MonoBehaviour
     /// <summary>
     /// Adds points once per run using the same bands as OnTriggerStay. Example: 70 s adds 100.
     /// </summary>
-    private void OnTriggerEnter(Collider abc)
+    private void OnTriggerEnter(Collider other)
     {
         if (!timeron) return;
-        if (abc.tag == "Finish" && time1 > 0f && time1 < 60f)
+        if (other.tag == "Finish" && time1 > 0f && time1 < 60f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
         }
-        else if (abc.tag == "Finish" && time1 > 60f && time1 < 75)
+        else if (other.tag == "Finish" && time1 > 60f && time1 < 75)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
         }
-        else if (abc.tag == "Finish" && time1 > 75f)
+        else if (other.tag == "Finish" && time1 > 75f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
         }

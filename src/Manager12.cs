@@ -131,18 +131,18 @@ public class Manager12 : MonoBehaviour
     /// <summary>
     /// Awards points once per run: 200, 100 or 70, by the same bands as OnTriggerStay.
     /// </summary>
-    private void OnTriggerEnter(Collider abc)
+    private void OnTriggerEnter(Collider other)
     {
         if (!timeron) return;
-        if (abc.tag == "Finish" && time1 > 0f && time1 < 80f)
+        if (other.tag == "Finish" && time1 > 0f && time1 < 80f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
         }
-        else if (abc.tag == "Finish" && time1 > 80f && time1 < 90)
+        else if (other.tag == "Finish" && time1 > 80f && time1 < 90)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
         }
-        else if (abc.tag == "Finish" && time1 > 90f)
+        else if (other.tag == "Finish" && time1 > 90f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
         }

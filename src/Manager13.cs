@@ -130,18 +130,18 @@ public class Manager13 : MonoBehaviour
     /// <summary>
     /// Awards points once per run: 200, 100 or 70, using the same bands as OnTriggerStay.
     /// </summary>
-    private void OnTriggerEnter(Collider abc)
+    private void OnTriggerEnter(Collider other)
     {
         if (!timeron) return;
-        if (abc.tag == "Finish" && time1 > 0f && time1 < 10f)
+        if (other.tag == "Finish" && time1 > 0f && time1 < 10f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
         }
-        else if (abc.tag == "Finish" && time1 > 10f && time1 < 15)
+        else if (other.tag == "Finish" && time1 > 10f && time1 < 15)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
         }
-        else if (abc.tag == "Finish" && time1 > 15f)
+        else if (other.tag == "Finish" && time1 > 15f)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
         }

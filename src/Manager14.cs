@@ -128,13 +128,13 @@ public class Manager14 : MonoBehaviour {
     /// OnTriggerStay repeats. Bands: under 98 s gives 200, 98 to 105 s gives 100, over 105 s gives
     /// 70.
     /// </summary>
-    private void OnTriggerEnter(Collider abc) {
+    private void OnTriggerEnter(Collider other) {
         if (!timeron) return;
-        if (abc.tag == "Finish" && time1 > 0 && time1 < 98) {
+        if (other.tag == "Finish" && time1 > 0 && time1 < 98) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
-        } else if (abc.tag == "Finish" && time1 > 98 && time1 < 105) {
+        } else if (other.tag == "Finish" && time1 > 98 && time1 < 105) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
-        } else if (abc.tag == "Finish" && time1 > 105) {
+        } else if (other.tag == "Finish" && time1 > 105) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
         }
     }

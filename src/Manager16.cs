@@ -128,13 +128,13 @@ public class Manager16 : MonoBehaviour {
     /// OnTriggerStay repeats. Bands: under 85 s gives 200, 85 to 95 s gives 100, over 95 s gives
     /// 70.
     /// </summary>
-    private void OnTriggerEnter(Collider abc) {
+    private void OnTriggerEnter(Collider other) {
         if (!timeron) return;
-        if (abc.tag == "Finish" && time1 > 0 && time1 < 85) {
+        if (other.tag == "Finish" && time1 > 0 && time1 < 85) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
-        } else if (abc.tag == "Finish" && time1 > 85 && time1 < 95) {
+        } else if (other.tag == "Finish" && time1 > 85 && time1 < 95) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
-        } else if (abc.tag == "Finish" && time1 > 95) {
+        } else if (other.tag == "Finish" && time1 > 95) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
         }
     }

@@ -128,13 +128,13 @@ public class Manager18 : MonoBehaviour {
     /// OnTriggerStay repeats. Bands: under 70 s gives 200, 70 to 82 s gives 100, over 82 s gives
     /// 70.
     /// </summary>
-    private void OnTriggerEnter(Collider abc) {
+    private void OnTriggerEnter(Collider other) {
         if (!timeron) return;
-        if (abc.tag == "Finish" && time1 > 0 && time1 < 70) {
+        if (other.tag == "Finish" && time1 > 0 && time1 < 70) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
-        } else if (abc.tag == "Finish" && time1 > 70 && time1 < 82) {
+        } else if (other.tag == "Finish" && time1 > 70 && time1 < 82) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
-        } else if (abc.tag == "Finish" && time1 > 82) {
+        } else if (other.tag == "Finish" && time1 > 82) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
         }
     }

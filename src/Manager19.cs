@@ -128,13 +128,13 @@ public class Manager19 : MonoBehaviour {
     /// OnTriggerStay repeats. Bands: under 80 s gives 200, 80 to 90 s gives 100, over 90 s gives
     /// 70.
     /// </summary>
-    private void OnTriggerEnter(Collider abc) {
+    private void OnTriggerEnter(Collider other) {
         if (!timeron) return;
-        if (abc.tag == "Finish" && time1 > 0 && time1 < 80) {
+        if (other.tag == "Finish" && time1 > 0 && time1 < 80) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
-        } else if (abc.tag == "Finish" && time1 > 80 && time1 < 90) {
+        } else if (other.tag == "Finish" && time1 > 80 && time1 < 90) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
-        } else if (abc.tag == "Finish" && time1 > 90) {
+        } else if (other.tag == "Finish" && time1 > 90) {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
         }
     }

@@ -138,15 +138,15 @@ public class Manager20 : MonoBehaviour
 	/// Runs once per entry into the finish, so the score is added once even though OnTriggerStay
 	/// repeats.
 	/// </summary>
-	void OnTriggerEnter(Collider abc)
+	void OnTriggerEnter(Collider other)
 	{
 		if (!timeron) return;
-		if (abc.tag == "Finish" && time1 > 0 && time1 < 55) {
+		if (other.tag == "Finish" && time1 > 0 && time1 < 55) {
 			// GetInt returns 0 when the key is missing, so the first award starts from 0.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);
-		} else if (abc.tag == "Finish" && time1 >55 && time1 < 66) {
+		} else if (other.tag == "Finish" && time1 >55 && time1 < 66) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 100);
-		} else if (abc.tag == "Finish" && time1 > 66) {
+		} else if (other.tag == "Finish" && time1 > 66) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 70);
 		}
 

@@ -129,15 +129,15 @@ if (timeron) {
 	/// <summary>
 	/// Fires once per entry, unlike OnTriggerStay, so the total grows by one award per run.
 	/// </summary>
-	void OnTriggerEnter(Collider abc)
+	void OnTriggerEnter(Collider other)
 	{
 		if (!timeron) return;
-		if (abc.tag == "Finish" && time1 > 0 && time1 < 10) {
+		if (other.tag == "Finish" && time1 > 0 && time1 < 10) {
 			// A missing totalscore reads as 0, so the first award becomes the total.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);
-		} else if (abc.tag == "Finish" && time1 > 10 && time1 < 15) {
+		} else if (other.tag == "Finish" && time1 > 10 && time1 < 15) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 100);
-		} else if (abc.tag == "Finish" && time1 > 15) {
+		} else if (other.tag == "Finish" && time1 > 15) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 70);
 		}
 

@@ -132,15 +132,15 @@ public class Manager3 : MonoBehaviour
 	/// <summary>
 	/// Runs once on entry, so the score award is not repeated every physics step.
 	/// </summary>
-	void OnTriggerEnter(Collider abc)
+	void OnTriggerEnter(Collider other)
 	{
 		if (!timeron) return;
-		if (abc.tag == "Finish" && time1 > 0 && time1 < 16) {
+		if (other.tag == "Finish" && time1 > 0 && time1 < 16) {
 			// GetInt yields 0 for a missing key, so the first award starts the total.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);
-		} else if (abc.tag == "Finish" && time1 > 16 && time1 < 21) {
+		} else if (other.tag == "Finish" && time1 > 16 && time1 < 21) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 100);
-		} else if (abc.tag == "Finish" && time1 >21) {
+		} else if (other.tag == "Finish" && time1 >21) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 70);
 		}
 

@@ -132,15 +132,15 @@ public class Manager4 : MonoBehaviour
 	/// <summary>
 	/// Fires once per crossing, so the total gets a single award.
 	/// </summary>
-	void OnTriggerEnter(Collider abc)
+	void OnTriggerEnter(Collider other)
 	{
 		if (!timeron) return;
-		if (abc.tag == "Finish" && time1 > 0 && time1 < 25) {
+		if (other.tag == "Finish" && time1 > 0 && time1 < 25) {
 			// A missing totalscore reads as 0.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);
-		} else if (abc.tag == "Finish" && time1 > 25 && time1 < 30) {
+		} else if (other.tag == "Finish" && time1 > 25 && time1 < 30) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 100);
-		} else if (abc.tag == "Finish" && time1 > 30) {
+		} else if (other.tag == "Finish" && time1 > 30) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 70);
 		}
 

@@ -131,15 +131,15 @@ public class Manager5 : MonoBehaviour
 	/// <summary>
 	/// Fires once per entry, so only one award is added per run.
 	/// </summary>
-	void OnTriggerEnter(Collider abc)
+	void OnTriggerEnter(Collider other)
 	{
 		if (!timeron) return;
-		if (abc.tag == "Finish" && time1 > 0 && time1 < 19) {
+		if (other.tag == "Finish" && time1 > 0 && time1 < 19) {
 			// GetInt gives 0 when the key is absent.
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 200);
-		} else if (abc.tag == "Finish" && time1 > 19 && time1 < 23) {
+		} else if (other.tag == "Finish" && time1 > 19 && time1 < 23) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 100);
-		} else if (abc.tag == "Finish" && time1 > 23) {
+		} else if (other.tag == "Finish" && time1 > 23) {
 			PlayerPrefs.SetInt ("totalscore", PlayerPrefs.GetInt ("totalscore") + 70);
 		}
 

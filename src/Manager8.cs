@@ -144,11 +144,11 @@ public class Manager8 : MonoBehaviour
 
         }
     }
-    private void OnTriggerEnter(Collider abc)
+    private void OnTriggerEnter(Collider other)
     {
         if (!timeron) return;
         // Points are added here, once per run, with the same thresholds as OnTriggerStay.
-        if (abc.tag == "Finish" && time1 > 0f)
+        if (other.tag == "Finish" && time1 > 0f)
         {
             if (time1 < 42f)
             {

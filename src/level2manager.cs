@@ -151,20 +151,20 @@ public class level2manager : MonoBehaviour
     /// so the running total grows once per run instead of once per physics step. The time bands
     /// match the star bands in OnTriggerStay.
     /// </summary>
-    void OnTriggerEnter(Collider abc)
+    void OnTriggerEnter(Collider other)
     {
         if (!timeron) return;
 
-        if (abc.tag == "Finish" && time1 > 0 && time1 < 25)
+        if (other.tag == "Finish" && time1 > 0 && time1 < 25)
         {
             // Adds to the saved total across levels. A missing key starts the total at 0.
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 200);
         }
-        else if (abc.tag == "Finish" && time1 > 25 && time1 < 30)
+        else if (other.tag == "Finish" && time1 > 25 && time1 < 30)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 100);
         }
-        else if (abc.tag == "Finish" && time1 > 30)
+        else if (other.tag == "Finish" && time1 > 30)
         {
             PlayerPrefs.SetInt("totalscore", PlayerPrefs.GetInt("totalscore") + 70);
         }
