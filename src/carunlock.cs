@@ -37,7 +37,7 @@ public class carunlock : MonoBehaviour
     void Update()
     {
         // Refreshed each frame, so a deduction from a purchase shows without a separate update.
-        showscore.text =string.Empty+ PlayerPrefs.GetInt("totalscore");
+        showscore.text = PlayerPrefs.GetInt("totalscore").ToString();
     }
 
 
